@@ -1,0 +1,52 @@
+using UnityEngine;
+using UnityStandardAssets.Characters.ThirdPerson;
+using Xunit;
+
+// The engine stand-in holds one global scene, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts on an empty scene, at time 0, with the game's shared flags cleared.
+/// </summary>
+public abstract class SceneTest
+{
+	protected SceneTest()
+	{
+		Application.LoadLevel("Test");
+		Time.time = 0;
+		Time.timeScale = 1;
+		ThirdPersonCharacter.HulkJumped = false;
+		CarManager.isDriving = false;
+	}
+
+	/// <summary>
+	/// Frames of 0.02 s that add up to the given seconds.
+	/// </summary>
+	protected static void Steps(float seconds)
+	{
+		int frames = (int)System.MathF.Round(seconds / 0.02f);
+		for (int frame = 0; frame < frames; frame++)
+		{
+			Engine.Step(0.02f);
+		}
+	}
+
+	/// <summary>
+	/// The player, tagged MyPlayer, with the collider that triggers see.
+	/// </summary>
+	protected static GameObject Player()
+	{
+		GameObject player = LevelScene.Make("Player");
+		player.tag = "MyPlayer";
+		player.AddComponent<Collider>();
+		return player;
+	}
+
+	/// <summary>
+	/// Delivers a trigger or collision message as the physics engine would.
+	/// </summary>
+	protected static void Touch(GameObject trigger, string message, GameObject other)
+	{
+		trigger.SendMessage(message, other.GetComponent<Collider>());
+	}
+}
