@@ -24,16 +24,19 @@ public class SwitchingManager : MonoBehaviour {
 	}
 
 	public void enterCar(){
-
+		carSystem.SetActive (true);
+		playerSystem.SetActive (false);
+		joyStick.SetActive (false);
+		CarManager.isDriving = true;
+		showCarBTN();
 	}
 
 	/// <summary>
-	/// The car system is still active when hideCarBTN runs, so its active check skips hiding the
-	/// buttons.
+	/// The car buttons are hidden once the car system is off, as hideCarBTN checks.
 	/// </summary>
 	public void exitCar(){
-		hideCarBTN();
 		carSystem.SetActive (false);
+		hideCarBTN();
 		playerSystem.SetActive (true);
 		joyStick.SetActive (true);
 		CarManager.isDriving = false;

@@ -56,9 +56,9 @@ public class LevelTests : SceneTest
 	[Fact]
 	public void ALevelPastNineLeavesTheObjectiveText()
 	{
-		ObjectiveManager objective = LevelScene.Make("ObjectiveManager").AddComponent<ObjectiveManager>();
-		objective.objectiveMenu = LevelScene.Make("ObjectivePanel");
-		objective.objectiveTEXT = LevelScene.Make("ObjectiveText").AddComponent<UnityEngine.UI.Text>();
+		ObjectiveManager objective = Make("ObjectiveManager").AddComponent<ObjectiveManager>();
+		objective.objectiveMenu = Make("ObjectivePanel");
+		objective.objectiveTEXT = Make("ObjectiveText").AddComponent<UnityEngine.UI.Text>();
 		objective.objectiveTEXT.text = "as it was";
 		PlayerPositionManager.currentLevel = 10;
 		Engine.Step(0.02f);

@@ -31,12 +31,19 @@ public abstract class SceneTest
 		}
 	}
 
+	protected static GameObject Make(string name, GameObject parent = null, bool active = true)
+	{
+		GameObject go = LevelScene.Make(name, parent);
+		go.SetActive(active);
+		return go;
+	}
+
 	/// <summary>
 	/// The player, tagged MyPlayer, with the collider that triggers see.
 	/// </summary>
 	protected static GameObject Player()
 	{
-		GameObject player = LevelScene.Make("Player");
+		GameObject player = Make("Player");
 		player.tag = "MyPlayer";
 		player.AddComponent<Collider>();
 		return player;
