@@ -413,8 +413,7 @@ public class FishSimulator : MonoBehaviour
 
 
 
-		// Rotation values keep their last setting when keys are released, so the fish keeps
-		// turning until the opposite key is pressed.
+		// Rotation values go back to 0 once both keys of a pair are released.
 		if(keyPressedW)
 			RotateUp = 1; 
 		if(keyPressedS)
@@ -436,10 +435,12 @@ public class FishSimulator : MonoBehaviour
 
 		if(keyPressedW == false && keyPressedS == false)
 		{
+			RotateUp = 0;
 		}
 
 		if(keyPressedD == false && keyPressedA == false)
 		{
+			RotateLeft = 0;
 		}
 
 		// Rotation is per frame and not scaled by deltaTime, so turn speed depends on frame rate.
