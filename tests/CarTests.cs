@@ -72,8 +72,7 @@ public class CarTests : SceneTest
 	public void EnteringTheCarDrivesItAndLeavingItWalks()
 	{
 		GameObject player = Player();
-		GameObject stranger = Make("Stranger");
-		stranger.AddComponent<Collider>();
+		GameObject stranger = Stranger();
 		CarManager carManager = Make("CarTrigger").AddComponent<CarManager>();
 		carManager.carEnterBTN = Make("EnterCarButton");
 		carManager.carExitBTN = Make("ExitCarButton");

@@ -65,14 +65,6 @@ public class LevelTests : SceneTest
 		Assert.Equal("as it was", objective.objectiveTEXT.text);
 	}
 
-	/// <summary>
-	/// Puts the enemy that many units beside the player.
-	/// </summary>
-	static void Place(LevelScene scene, int enemy, float distance)
-	{
-		scene.enemies[enemy].transform.position = scene.player.transform.position + new Vector3(distance, 0, 0);
-	}
-
 	static Vector3 Bar(LevelScene scene, int enemy)
 	{
 		return scene.enemies[enemy].GetComponent<EnemyHealthManager>().GangsterHealthBar.transform.localScale;

@@ -39,6 +39,15 @@ public abstract class SceneTest
 	}
 
 	/// <summary>
+	/// Puts the enemy that many units beside the level's spawn point, where the player stands.
+	/// </summary>
+	protected static void Place(LevelScene scene, int enemy, float distance)
+	{
+		Vector3 spawnPoint = scene.levelSetup.playerPositions[PlayerPositionManager.currentLevel].transform.position;
+		scene.enemies[enemy].transform.position = spawnPoint + new Vector3(distance, 0, 0);
+	}
+
+	/// <summary>
 	/// The player, tagged MyPlayer, with the collider that triggers see.
 	/// </summary>
 	protected static GameObject Player()
@@ -47,6 +56,16 @@ public abstract class SceneTest
 		player.tag = "MyPlayer";
 		player.AddComponent<Collider>();
 		return player;
+	}
+
+	/// <summary>
+	/// Another object with a collider, not tagged as the player.
+	/// </summary>
+	protected static GameObject Stranger()
+	{
+		GameObject stranger = Make("Stranger");
+		stranger.AddComponent<Collider>();
+		return stranger;
 	}
 
 	/// <summary>

@@ -8,7 +8,7 @@ namespace UnityEngine.UI
 
 	public class InputField : Component
 	{
-		public string text;
+		public string text = "";
 		public bool isFocused { get; private set; }
 
 		public void ActivateInputField()
