@@ -79,10 +79,12 @@ public class PlayerHandler : MonoBehaviour {
 
 
 
-					// Invoke is queued every frame in range, so many delayed punch starts pile up.
+					// IsInvoking keeps one delayed punch start queued at a time.
 					if (!ThirdPersonCharacter.HulkJumped) {
 						
-						Invoke ("startPunchOnEnemy", 2.0f);
+						if (!IsInvoking ("startPunchOnEnemy")) {
+							Invoke ("startPunchOnEnemy", 2.0f);
+						}
 
 					} else {
 						
@@ -93,9 +95,9 @@ public class PlayerHandler : MonoBehaviour {
 					playerAnim.SetBool ("IsComboReaction", false);
 					playerAnim.SetBool ("isHit", false);
 					Debug.Log ("tpc punching " + tpc.isPunching);
-					// Damage is applied every frame while the punch flag stays on, not once per
-					// hit.
-					if (playerAnim.GetBool ("isPunching")) {
+					// Damage is applied every frame while the punch flag stays on and time runs
+					// (Update goes on at time scale 0), not once per hit.
+					if (playerAnim.GetBool ("isPunching") && Time.timeScale > 0) {
 						HealthDec ();
 						MyPlayerAnim.SetBool ("playerReaction", true);
 					} if (!playerAnim.GetBool ("isPunching")) {

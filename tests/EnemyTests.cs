@@ -26,6 +26,16 @@ public class EnemyTests : SceneTest
 		Engine.Step(0.02f);
 		Assert.Equal(before + scene.enemies[0].playerHealthScaleFactor, bar.localScale.x, 5);
 
+		scene.gameManager.pauseGame();
+		Steps(0.5f);
+		Assert.Equal(before + scene.enemies[0].playerHealthScaleFactor, bar.localScale.x, 5);
+		scene.gameManager.resumeGame();
+		scene.levelSetup.Punch();
+		Steps(1.4f);
+		Assert.False(enemy.GetBool("isPunching"));
+		Steps(0.6f);
+		Assert.True(enemy.GetBool("isPunching"));
+
 		bar.localScale = new Vector3(1.9998f, 1, 1);
 		Engine.Step(0.02f);
 		Assert.Equal(2, bar.localScale.x);
