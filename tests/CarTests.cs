@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J11 the car after the last enemy, J12 the robot and the car, J13 entering and leaving the car.
+/// The car after the last enemy, the robot and the car, and entering and leaving the car.
 /// </summary>
 public class CarTests : SceneTest
 {

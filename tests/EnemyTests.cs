@@ -3,8 +3,8 @@ using UnityStandardAssets.Characters.ThirdPerson;
 using Xunit;
 
 /// <summary>
-/// J6 enemy melee, J7 chase, J9 combo and J10 spawn on death, in the scene of a fighting level as
-/// the example builds it.
+/// Enemy melee, chase, combo and spawn on death, in the scene of a fighting level as the example
+/// builds it.
 /// </summary>
 public class EnemyTests : SceneTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J20 the fish, built as its prefab is, and J21 ForceTest.
+/// The fish, built as its prefab is, and ForceTest.
 /// </summary>
 public class FishTests : SceneTest
 {

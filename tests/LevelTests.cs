@@ -3,8 +3,8 @@ using UnityStandardAssets.Characters.ThirdPerson;
 using Xunit;
 
 /// <summary>
-/// J1 level setup, J2 objective panel and J8 the player's punch and jump, in the scene of a
-/// fighting level as the example builds it.
+/// Level setup, the objective panel and the player's punch and jump, in the scene of a fighting
+/// level as the example builds it.
 /// </summary>
 public class LevelTests : SceneTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J3 pause and resume, J4 level failed, restart and main menu, J5 level complete and next level.
+/// Pause and resume, level failed, restart and main menu, and level complete and next level.
 /// </summary>
 public class MenuTests : SceneTest
 {

@@ -4,8 +4,8 @@ using UnityStandardAssets.Characters.ThirdPerson;
 using Xunit;
 
 /// <summary>
-/// J14 password gate, J15 broken camera, J16 guard's password field, J17 destinations, J18 hazards
-/// and J19 gate, with triggers and collisions delivered as the physics engine would.
+/// The password gate, broken camera, guard's password field, destinations, hazards and gate, with
+/// triggers and collisions delivered as the physics engine would.
 /// </summary>
 public class TriggerTests : SceneTest
 {
