@@ -192,9 +192,7 @@ public class FishSimulator : MonoBehaviour
 		AttackedPrey = P;
 
 
-		GameObject GO = BloodDefault;
-
-		if (GO != null) {
+		if (BloodDefault != null) {
 		}
 
 

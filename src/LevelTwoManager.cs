@@ -35,7 +35,7 @@ public class LevelTwoManager : MonoBehaviour {
 
 	public void GetPasswordHere(){
 		Debug.Log ("in GetPasswordHere");
-			pasText = mainInputField.GetComponent<InputField>().text.ToString();
+			pasText = mainInputField.GetComponent<InputField>().text;
 		Debug.Log ("vlaue is "+ pasText);
 		// A single comparison: an exact match completes the level, and anything else, including
 		// empty input, fails it.

@@ -17,7 +17,7 @@ public class SpawnGameObjectOnDeath : MonoBehaviour {
 	
 	void DeathHandler()
 	{
-		GameObject	TestClone =(GameObject)Instantiate(Prefab,transform.position,transform.rotation);
+		Instantiate(Prefab,transform.position,transform.rotation);
 		pwdText.SetActive (true);
 
 	}
